@@ -80,6 +80,7 @@ public class MovementBasic : MonoBehaviour
 		// Input stays off for 5.5 seconds in all: 1 dusted, 2.5 before respawn, 2 after.
 		keyboardEnabled=false;
 		ani.SetBool("Dusted",true);
+		Dusty();
 		yield return new WaitForSeconds(1);
 		ani.SetBool("Dusted",false);
 		yield return new WaitForSeconds(2.5f);
