@@ -22,7 +22,7 @@ namespace UnityEngine
 		internal readonly List<Component> components = new List<Component>();
 		public string tag = "Untagged";
 		public readonly Transform transform = new Transform();
-		public bool activeSelf = true;
+		public bool activeSelf { get; private set; } = true;
 
 		public GameObject(string name)
 		{
@@ -40,6 +40,8 @@ namespace UnityEngine
 		}
 
 		public Component GetComponent(Type type) => components.FirstOrDefault(type.IsInstanceOfType);
+
+		public T GetComponent<T>() where T : Component => (T)GetComponent(typeof(T));
 
 		public void SetActive(bool value) => activeSelf = value;
 
@@ -73,7 +75,7 @@ namespace UnityEngine
 
 		public Component GetComponent(Type type) => gameObject.GetComponent(type);
 
-		public T GetComponent<T>() where T : Component => (T)GetComponent(typeof(T));
+		public T GetComponent<T>() where T : Component => gameObject.GetComponent<T>();
 
 		internal override void Remove()
 		{
