@@ -29,16 +29,11 @@ namespace UnityEngine
 		public override string ToString() => $"({x:0.00}, {y:0.00}, {z:0.00})";
 	}
 
+	/// <summary>Where a label goes; the stand-in's screen keeps only the text.</summary>
 	public struct Rect
 	{
-		public float x, y, width, height;
-
 		public Rect(float x, float y, float width, float height)
 		{
-			this.x = x;
-			this.y = y;
-			this.width = width;
-			this.height = height;
 		}
 	}
 

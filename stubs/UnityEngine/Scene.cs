@@ -117,7 +117,7 @@ namespace UnityEngine
 		internal static readonly List<MonoBehaviour> loading = new List<MonoBehaviour>();
 		internal static readonly List<Coroutine> coroutines = new List<Coroutine>();
 
-		public static double time { get; private set; }
+		internal static double time;
 
 		/// <summary>Advances the game by one frame: load, Update, coroutines, physics, then OnGUI.</summary>
 		public static void Frame(float seconds)
