@@ -47,6 +47,14 @@ public static class Level
 		gem.AddComponent<T>();
 	}
 
+	/// <summary>Holds a key while the game runs for the given time, then lets it go.</summary>
+	public static void Hold(string key, float seconds)
+	{
+		Input.SetKey(key, true);
+		Play(seconds);
+		Input.SetKey(key, false);
+	}
+
 	/// <summary>Runs the game at 60 frames a second.</summary>
 	public static void Play(float seconds)
 	{

@@ -32,9 +32,7 @@ while (controller.inv == 1 && answered < 100)
 	string key = redKeys[red.GetInteger("Point")];
 	if (answered == 0)
 		Console.WriteLine($"red gem at {red.transform.position} near Nav at {nav.transform.position}, Point {red.GetInteger("Point")}");
-	Input.SetKey(key, true);
-	Level.Play(1 / 60f);
-	Input.SetKey(key, false);
+	Level.Hold(key, 1 / 60f);
 	if (answered++ == 0)
 		Console.WriteLine($"player 1 presses {key}: Pressed {red.GetBool("Pressed")}, Missed {red.GetBool("Missed")}");
 }
@@ -67,9 +65,7 @@ for (int frame = 0; frame < 3; frame++, Level.Play(1 / 60f))
 
 void Hold(string key, float seconds)
 {
-	Input.SetKey(key, true);
-	Level.Play(seconds);
-	Input.SetKey(key, false);
+	Level.Hold(key, seconds);
 	Console.WriteLine($"player {movement.cp} holds {key} for {seconds} s: Nav velocity {nav.GetComponent<Rigidbody>().velocity} at {nav.transform.position}, box {nav.GetComponent<BoxCollider>().size}; Louis direction {face.GetInteger("direction")}, scores {movement.score0:0.00} {movement.score1:0.00} {movement.score2:0.00} {movement.score3:0.00}");
 }
 

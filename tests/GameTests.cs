@@ -31,13 +31,6 @@ public class GameTests
 		body = nav.GetComponent<Rigidbody>();
 	}
 
-	static void Hold(string key, float seconds)
-	{
-		Input.SetKey(key, true);
-		Level.Play(seconds);
-		Input.SetKey(key, false);
-	}
-
 	static void Touch(string name, Component other) => GameObject.Find(name).SendMessage("OnTriggerEnter", other);
 
 	static Animator Appear(string gem)
@@ -53,7 +46,7 @@ public class GameTests
 	public void HeldKeysMoveNavUntilItTouchesSomething()
 	{
 		Assert.Equal((1280, 720, true), (Screen.width, Screen.height, Screen.fullScreen));
-		Hold("s", 1);
+		Level.Hold("s", 1);
 		Assert.Equal(new Vector3(0, 0, -5), body.velocity);
 		Assert.Equal(-5, nav.transform.position.z, 3);
 		Assert.Equal(new Vector3(.8f, 1.6f, .3f), nav.GetComponent<BoxCollider>().size);
@@ -77,7 +70,7 @@ public class GameTests
 		movement.cp = 2;
 		foreach ((string key, int direction) in new[] { (";", 0), ("p", 2), ("l", 1), ("'", 3) })
 		{
-			Hold(key, 1);
+			Level.Hold(key, 1);
 			Assert.Equal(direction, face.GetInteger("direction"));
 		}
 		Level.Play(1 / 60f);
@@ -90,7 +83,7 @@ public class GameTests
 	public void WithTheKeyboardOffHeldKeysNeitherMoveNorScore()
 	{
 		movement.keyboardEnabled = false;
-		Hold("w", 1);
+		Level.Hold("w", 1);
 		Assert.Equal(Vector3.zero, body.velocity);
 		Assert.Equal(Vector3.zero, nav.transform.position);
 		Assert.Equal(0, movement.score0);
@@ -185,7 +178,7 @@ public class GameTests
 			Assert.Equal(1, gem.transform.position.y);
 			Assert.InRange(gem.transform.position.z, -5, 15);
 			smashed.Add(gem.GetInteger("Point"));
-			Hold(keys.Split(' ')[gem.GetInteger("Point")], 1 / 60f);
+			Level.Hold(keys.Split(' ')[gem.GetInteger("Point")], 1 / 60f);
 			Assert.True(gem.GetBool("Pressed"));
 			Assert.False(gem.GetBool("Missed"));
 		}
@@ -197,7 +190,7 @@ public class GameTests
 	public void AGemIsMissedOnAWrongKeyOrNoKey()
 	{
 		Animator red = Appear("Red gem");
-		Hold("h g y j".Split(' ')[(red.GetInteger("Point") + 1) % 4], 1 / 60f);
+		Level.Hold("h g y j".Split(' ')[(red.GetInteger("Point") + 1) % 4], 1 / 60f);
 		Assert.True(red.GetBool("Missed"));
 		Assert.False(red.GetBool("Pressed"));
 		Level.Play(1 / 60f);
@@ -224,7 +217,7 @@ public class GameTests
 		Assert.Equal(1, controller.inv);
 		UnityEngine.Random.InitState(18); // the first roll is 1: debuff
 		master.isDebuff();
-		Hold("s", 1);
+		Level.Hold("s", 1);
 		Assert.Equal(new Vector3(0, 0, 5), body.velocity);
 		Level.Play(3.9f);
 		Assert.Equal(-1, controller.inv);
