@@ -157,7 +157,8 @@ public class GameTests
 		Assert.True(controller.idol);
 		Assert.Equal(100, movement.score0);
 		Assert.Null(GameObject.Find("Idol").GetComponent<SpriteRenderer>());
-		Assert.NotNull(GameObject.Find("Idol").GetComponent<pickup>());
+		Touch("Idol", nav.GetComponent<BoxCollider>());
+		Assert.Equal(100, movement.score0);
 		Touch("Door trigger", nav.GetComponent<BoxCollider>());
 		Assert.True(door.GetBool("idolslot"));
 	}

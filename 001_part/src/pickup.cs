@@ -7,9 +7,9 @@ public class pickup : MonoBehaviour
     {
         ((Controller)(col.GetComponent(typeof(Controller)))).getIdol();
         ((MovementBasic)(GameObject.Find("Louis").GetComponent(typeof(MovementBasic)))).addscore(100);
-        // Only the sprite is removed, so the trigger stays and a second entry awards the idol and
-        // 100 points again.
+        // The sprite and this script are removed, so a second entry awards nothing.
         Destroy((SpriteRenderer)this.GetComponent(typeof(SpriteRenderer)));
+        Destroy(this);
     }
     public virtual void Main()
     {
