@@ -21,8 +21,10 @@ public class FlameTrap : MonoBehaviour
         flame.SetActive(true);
         glow.intensity = 1.5f;
         // The death coroutine runs on the trap, so it keeps going even if the player object stops
-        // its own coroutines; any collider lacking MovementBasic throws here.
-        StartCoroutine(((MovementBasic)(co.GetComponent(typeof(MovementBasic)))).OnDeath());
+        // its own coroutines; a collider lacking MovementBasic only lights the flame.
+        MovementBasic player = (MovementBasic)(co.GetComponent(typeof(MovementBasic)));
+        if (player != null)
+            StartCoroutine(player.OnDeath());
         int i;
         i = 0;
         // 30 cycles of two 0.05 s waits flicker the light for about 3 s before it goes out.
