@@ -132,7 +132,7 @@ public class GemBehaviour : MonoBehaviour
 		}
 		
 		// Only reached by a timeout if no key broke the loop.
-		if(i>=350)
+		if(i>350)
 		{Blue.SetBool("Missed",true);}
 		
 		

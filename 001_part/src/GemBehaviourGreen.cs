@@ -132,7 +132,7 @@ public class GemBehaviourGreen : MonoBehaviour
 		}
 		
 		// Only reached by a timeout if no key broke the loop.
-		if(i>=350)
+		if(i>350)
 		{Green.SetBool("Missed",true);}
 		
 		

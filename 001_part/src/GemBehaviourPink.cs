@@ -127,9 +127,8 @@ public class GemBehaviourPink : MonoBehaviour
             yield return new WaitForSeconds(.01f);
             i += 1;
         }
-        // After a break i is at most 350, so a key pressed on the last pass is still treated as a
-        // miss here.
-        if (!(i < 350))
+        // After a break i is at most 350, so only a timeout is treated as a miss here.
+        if (!(i <= 350))
             Pink.SetBool("Missed", true);
 
         time = 0;

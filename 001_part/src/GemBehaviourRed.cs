@@ -118,8 +118,8 @@ public class GemBehaviourRed : MonoBehaviour
             yield return new WaitForSeconds(.01f);
             i += 1;
         }
-        // A break on the final pass leaves i at 350 and still counts as a miss.
-        if (!(i < 350))
+        // Only a timeout takes i past 350; a key on the final pass breaks with i at 350.
+        if (!(i <= 350))
             Red.SetBool("Missed", true);
 
         time = 0;
