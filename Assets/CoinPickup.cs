@@ -9,7 +9,7 @@ public class CoinPickup : MonoBehaviour
 		// Any collider tagged Player awards the coin to whichever player is current on the
 		// character found by name.
 		if(info.tag=="Player"){
-		((MovementBasic)GameObject.Find("Louis").GetComponent(typeof(MovementBasic))).addscore((float)10);
+		((MovementBasic)GameObject.Find("Louis").GetComponent(typeof(MovementBasic))).addscore(10);
 		// Reloads the clip on every pickup; the local hides the CoinSound field.
 		AudioClip CoinSound = Resources.Load ("SFX/Coin_Sound") as AudioClip;            // Load clip
 		AudioSource.PlayClipAtPoint(CoinSound,gameObject.transform.position);

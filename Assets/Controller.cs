@@ -62,7 +62,7 @@ public class Controller : MonoBehaviour
 			// This wait object is never yielded and has no effect.
 			new WaitForSeconds(1);
 			rigidbody.velocity = Vector3.zero;
-		UnityEngine.Input.ResetInputAxes();
+		Input.ResetInputAxes();
 		}
 	}
 	

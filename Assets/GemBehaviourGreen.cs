@@ -142,7 +142,7 @@ public class GemBehaviourGreen : MonoBehaviour
 	}
 	
 	public virtual void Smash() {
-		AudioClip gemSmash = Resources.Load("SFX/gem_smash") as AudioClip;;
+		AudioClip gemSmash = Resources.Load("SFX/gem_smash") as AudioClip;
 		audio.PlayOneShot(gemSmash, 0.5F);
 
 	}

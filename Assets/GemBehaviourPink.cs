@@ -19,7 +19,7 @@ public class GemBehaviourPink : MonoBehaviour
     // Use this for initialization
     public virtual void Start()
     {
-        m = (MasterScript)UnityEngine.GameObject.Find("MasterScript").GetComponent(typeof(MasterScript));
+        m = (MasterScript)GameObject.Find("MasterScript").GetComponent(typeof(MasterScript));
         coord = GameObject.Find("Nav").transform;
         Pink.SetBool("Missed", false);
         Pink.SetBool("Pressed", false);

@@ -8,7 +8,7 @@ public class pickup : MonoBehaviour
         ((Controller)(col.GetComponent(typeof(Controller)))).getIdol();
         ((MovementBasic)(GameObject.Find("Louis").GetComponent(typeof(MovementBasic)))).addscore(100);
         // The sprite and this script are removed, so a second entry awards nothing.
-        Destroy((SpriteRenderer)this.GetComponent(typeof(SpriteRenderer)));
+        Destroy(GetComponent(typeof(SpriteRenderer)));
         Destroy(this);
     }
     public virtual void Main()
