@@ -25,8 +25,7 @@ public class FlameTrap : MonoBehaviour
         MovementBasic player = (MovementBasic)(co.GetComponent(typeof(MovementBasic)));
         if (player != null)
             StartCoroutine(player.OnDeath());
-        int i;
-        i = 0;
+        int i = 0;
         // 30 cycles of two 0.05 s waits flicker the light for about 3 s before it goes out.
         while (i < 30)
         {

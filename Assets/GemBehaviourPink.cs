@@ -30,8 +30,7 @@ public class GemBehaviourPink : MonoBehaviour
     // Update is called once per frame
     public virtual void Update()
     {
-        int cp;
-        cp = ((MovementBasic)(GameObject.Find("Louis").GetComponent(typeof(MovementBasic)))).cp;
+        int cp = ((MovementBasic)(GameObject.Find("Louis").GetComponent(typeof(MovementBasic)))).cp;
         // time doubles as a busy flag: Spawn sets it non-zero at once and back to zero only when
         // the round ends, so a single round runs at a time.
         if (time == 0)

@@ -26,8 +26,7 @@ public class GemBehaviourRed : MonoBehaviour
     // Update is called once per frame
     public virtual void Update()
     {
-        int cp;
-        cp = ((MovementBasic)(GameObject.Find("Louis").GetComponent(typeof(MovementBasic)))).cp;
+        int cp = ((MovementBasic)(GameObject.Find("Louis").GetComponent(typeof(MovementBasic)))).cp;
         // time works as a busy flag: non-zero from the start of Spawn until the round ends, so
         // rounds never overlap.
         if (time == 0)

@@ -101,14 +101,13 @@ public class MovementBasic : MonoBehaviour
 	}
 	public virtual void  addscore ( float  amount  ){
 		// Scores go to the current player; an index outside 0 to 3 adds nothing.
-		int prev = cp;
-		if(prev==0)
+		if(cp==0)
 			score0+=(amount);
-		else if (prev==1)
+		else if (cp==1)
 			score1+=(amount);
-		else if (prev==2)
+		else if (cp==2)
 			score2+=(amount);
-		else if (prev==3)
+		else if (cp==3)
 			score3+=(amount);
 		else
 			Debug.Log(string.Empty);
